@@ -104,42 +104,39 @@ public class adInitialize : MonoBehaviour
 
 
 	/// <summary>
-	/// The nine named positions map to 0 to 8 in order. The value equal to the enum's default maps
-	/// to 9, and any other value falls back to 2.
+	/// The nine named positions map to 0 to 8 in order, and any other value (ABSOLUTE) falls back
+	/// to 2.
 	/// </summary>
 	public int getAdsPos (admob.nativePosEnums tempPos)
 	{
 		switch (tempPos) {
-		case admob.nativePosEnums.TopLeft:
+		case admob.nativePosEnums.TOP_LEFT:
 			return 0;//AdPosition.TOP_LEFT;
 
-		case admob.nativePosEnums.TopCenter:
+		case admob.nativePosEnums.TOP_CENTER:
 			return 1;// AdPosition.TOP_CENTER;
 
-		case admob.nativePosEnums.TopRight:
+		case admob.nativePosEnums.TOP_RIGHT:
 			return 2;// AdPosition.TOP_RIGHT;
 
-		case admob.nativePosEnums.CenterLeft:
+		case admob.nativePosEnums.MIDDLE_LEFT:
 			return 3;// AdPosition.CENTER_LEFT;
 
-		case admob.nativePosEnums.Center:
+		case admob.nativePosEnums.MIDDLE_CENTER:
 			return 4;//AdPosition.CENTER;
 
-		case admob.nativePosEnums.CenterRight:
+		case admob.nativePosEnums.MIDDLE_RIGHT:
 			return 5;//AdPosition.CENTER_RIGHT;
 
 
-		case admob.nativePosEnums.BottomLeft:
+		case admob.nativePosEnums.BOTTOM_LEFT:
 			return 6;//AdPosition.BOTTOM_LEFT;
 
-		case admob.nativePosEnums.BottomCenter:
+		case admob.nativePosEnums.BOTTOM_CENTER:
 			return 7;//AdPosition.BOTTOM_CENTER;
 
-		case admob.nativePosEnums.BottomRight:
+		case admob.nativePosEnums.BOTTOM_RIGHT:
 			return 8;//AdPosition.BOTTOM_RIGHT;
-
-		case default(admob.nativePosEnums):
-			return 9;//AdLayout.AD_POSITION_BOTTOM;
 
 		default:
 			return 2;

@@ -196,6 +196,7 @@ public class levels : MonoBehaviour {
     IEnumerator loading_panel()
 	{
 		yield return new WaitForSeconds (1f);
+		CGlobals.current_lvl = levelNo;
 
 		if (levelNo == 1) {
             Application.LoadLevel (2);

@@ -29,6 +29,7 @@ public class main_menu : MonoBehaviour {
 		instance = this;
 
 		loading_panal.SetActive (true);
+		StartCoroutine (loadingscreen ());
 		hideButtons ();
 		// Banner and native ads run only while the "adsHide" pref is not "yes"; every ad call in
 		// this class checks that same pref.
