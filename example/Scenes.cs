@@ -16,7 +16,7 @@ public static class Scenes
 
 	public class Level
 	{
-		public GameObject car, pauseButton;
+		public GameObject car;
 		public GamePlayGUI gui;
 		public comp_fail ends;
 		public SWS.splineMove[] enemies;
@@ -82,16 +82,11 @@ public static class Scenes
 		gui.pausePanel = ends.paused = Panel ();
 		gui.gameOverPanel = Panel ();
 		gui.pauseButton = Panel (true);
-		var enemies = new GameObject[4];
-		for (int i = 0; i < 4; i++) {
-			enemies [i] = new GameObject ("enemy");
-			enemies [i].AddComponent<SWS.splineMove> ();
-		}
-		gui.Enemy1 = enemies [0];
-		gui.Enemy2 = enemies [1];
-		gui.Enemy3 = enemies [2];
-		gui.Enemy4 = enemies [3];
-		return new Level { car = car, pauseButton = gui.pauseButton, gui = gui, ends = ends,
-			enemies = enemies.Select (e => e.GetComponent<SWS.splineMove> ()).ToArray () };
+		var enemies = Enumerable.Range (0, 4).Select (i => new GameObject ("enemy").AddComponent<SWS.splineMove> ()).ToArray ();
+		gui.Enemy1 = enemies [0].gameObject;
+		gui.Enemy2 = enemies [1].gameObject;
+		gui.Enemy3 = enemies [2].gameObject;
+		gui.Enemy4 = enemies [3].gameObject;
+		return new Level { car = car, gui = gui, ends = ends, enemies = enemies };
 	}
 }

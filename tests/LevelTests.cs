@@ -32,7 +32,7 @@ public class LevelTests : Fresh
 		Hit (level.car, "E2");
 		Assert.Equal (new [] { true, false, true, true }, level.enemies.Select (e => e.moving));
 		Hit (level.car, "Success");
-		Assert.Equal ((true, false, false, 0f), (level.gui.levelCompletePanel.activeSelf, level.gui.gameOverPanel.activeSelf, level.pauseButton.activeSelf, Time.timeScale));
+		Assert.Equal ((true, false, false, 0f), (level.gui.levelCompletePanel.activeSelf, level.gui.gameOverPanel.activeSelf, level.gui.pauseButton.activeSelf, Time.timeScale));
 		Assert.Equal (3, PlayerPrefs.GetInt ("count"));
 		Hit (level.car, "Success");
 		Assert.Equal (3, PlayerPrefs.GetInt ("count"));
