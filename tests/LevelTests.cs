@@ -77,7 +77,7 @@ public class LevelTests : Fresh
 	{
 		Scenes.BuildMenu ();
 		Application.LoadLevel (3);
-		PlayerPrefs.SetInt ("count", 2);
+		PlayerPrefs.SetInt ("count", 1);
 		var level = Scenes.BuildLevel ();
 		Engine.Frame (0);
 		return level;
@@ -90,12 +90,14 @@ public class LevelTests : Fresh
 		Assert.Equal (new [] { "AdMob banner smart at 7", "AdMob hide native" }, AdNetwork.log);
 		AdNetwork.log.Clear ();
 		Hit (level.car, "complete");
-		Assert.Equal ((true, 3, 0f), (level.ends.comp.activeSelf, PlayerPrefs.GetInt ("count"), AudioListener.volume));
+		Assert.Equal ((true, 2, 0f), (level.ends.comp.activeSelf, PlayerPrefs.GetInt ("count"), AudioListener.volume));
 		Engine.Frame (0.5f);
 		Assert.Empty (AdNetwork.log);
 		Engine.Frame (0.5f);
 		Assert.Equal (new [] { "AdMob banner standard at 7", "AdMob native 280x250 at 4", "Unity Ads video" }, AdNetwork.log);
 		Assert.Equal (0, Time.timeScale);
+		Hit (level.car, "complete");
+		Assert.Equal (2, PlayerPrefs.GetInt ("count"));
 	}
 
 	[Fact]
@@ -122,6 +124,10 @@ public class LevelTests : Fresh
 		Time.timeScale = 0;
 		level.ends.resume ();
 		Assert.Equal ((false, 1f, 1f, "AdMob hide native"), (level.ends.paused.activeSelf, Time.timeScale, AudioListener.volume, AdNetwork.log.Last ()));
+		level.ends.pause ();
+		level.ends.resume ();
+		Engine.Frames (0.5f, 2);
+		Assert.Equal ((1f, "AdMob hide native"), (Time.timeScale, AdNetwork.log.Last ()));
 	}
 
 	[Fact]

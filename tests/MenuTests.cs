@@ -60,7 +60,7 @@ public class MenuTests : Fresh
 		menu.QuitNo ();
 		Assert.Equal (0, Application.loadedLevel);
 		menu.Level1 ();
-		Assert.Equal ((1, 0), (Application.loadedLevel, PlayerPrefs.GetInt ("count")));
+		Assert.Equal ((1, 4), (Application.loadedLevel, PlayerPrefs.GetInt ("count")));
 		menu.Back ();
 		Assert.Equal (0, Application.loadedLevel);
 	}

@@ -46,9 +46,10 @@ public class MainMenu : MonoBehaviour {
         LevelSelectionPanel.SetActive(false);
         StartCoroutine(Loading());
         Application.LoadLevel(1);
-		// Starting level 1 writes zero back to count, so every lock shows again on the next menu
-		// visit.
-		PlayerPrefs.SetInt ("count", 0);
+		// Starting level 1 writes count 0 only while nothing is unlocked yet, so saved progress stays.
+		if (PlayerPrefs.GetInt ("count") == 0) {
+			PlayerPrefs.SetInt ("count", 0);
+		}
     }
     public void Level2()
     {

@@ -74,10 +74,10 @@ public class comp_fail : MonoBehaviour {
             AudioListener.volume = 0;
             comp.SetActive(true);
 
-            // count rises by one only when this scene's build index is above it, and is saved
-            // either way; e.g. count 2 in scene 3 becomes 3.
+            // Level n sits at build index n + 1. count rises by one only when this level is above
+            // it, and is saved either way; e.g. count 1 in scene 3 (level 2) becomes 2.
             int count = PlayerPrefs.GetInt("count");
-            if (Application.loadedLevel > count)
+            if (Application.loadedLevel - 1 > count)
             {
                 count++;
             }
@@ -148,6 +148,7 @@ public class comp_fail : MonoBehaviour {
 		AudioListener.volume = 1;
 		GetComponent<AudioSource> ().Play ();
 		paused.SetActive(false);
+		CancelInvoke ("pauseAds");
 		Time.timeScale = 1;
 		gamePlayads ();
 	}

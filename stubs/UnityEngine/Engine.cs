@@ -25,6 +25,7 @@ namespace UnityEngine
 			public IEnumerator steps;
 			public double time;
 			public int frame;
+			public string invoke;
 		}
 
 		// The scene left stops getting frames.
@@ -34,11 +35,13 @@ namespace UnityEngine
 			load++;
 		}
 
-		internal static void Run (MonoBehaviour owner, IEnumerator steps)
+		internal static void Run (MonoBehaviour owner, IEnumerator steps, string invoke = null)
 		{
-			var r = new Routine { owner = owner, steps = steps };
+			var r = new Routine { owner = owner, steps = steps, invoke = invoke };
 			if (Step (r)) routines.Add (r);
 		}
+
+		internal static void Cancel (MonoBehaviour owner, string invoke) => routines.RemoveAll (r => r.owner == owner && r.invoke == invoke);
 
 		// Runs the routine to its next yield: WaitForSeconds waits that much scaled time, anything else a frame.
 		static bool Step (Routine r)

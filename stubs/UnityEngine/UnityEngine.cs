@@ -105,7 +105,8 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public void StartCoroutine (IEnumerator routine) => Engine.Run (this, routine);
-		public void Invoke (string methodName, float time) => Engine.Run (this, After (time, methodName));
+		public void Invoke (string methodName, float time) => Engine.Run (this, After (time, methodName), methodName);
+		public void CancelInvoke (string methodName) => Engine.Cancel (this, methodName);
 
 		IEnumerator After (float time, string methodName)
 		{
