@@ -41,7 +41,7 @@ public class main_menu : MonoBehaviour {
 			
 		} 
 		// Keeps the device screen from dimming or sleeping while the game runs.
-		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	public void noVideisAv(){
 		noVideoText.SetActive (true);
