@@ -3,11 +3,6 @@ using System.Collections;
 
 public class loading : MonoBehaviour {
 
-    public loading()
-    {
-        
-    }
-
 	void Start () {
         StartCoroutine(loadingscreen());
 	}
