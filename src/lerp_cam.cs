@@ -16,8 +16,8 @@ public class lerp_cam : MonoBehaviour
     public List<GameObject> end_target = new List<GameObject>();
     public GameObject target_2;
 
-    private bool t_b;
-    private float t_ = 3;
+    private bool timerRunning;
+    private float timer = 3;
     int civilIndex = -2;
 
     // Use this for initialization
@@ -31,7 +31,7 @@ public class lerp_cam : MonoBehaviour
             civilIndex += 2;
         }
         isLerp = true;
-        t_b = false;
+        timerRunning = false;
     }
 
     // Update is called once per frame
@@ -54,9 +54,9 @@ public class lerp_cam : MonoBehaviour
         }
 
 
-        if (t_b)
+        if (timerRunning)
         {
-            t_ -= Time.deltaTime;
+            timer -= Time.deltaTime;
         }
 
         // isLerp is static; clearing it here means one transition starts per time it is set.
@@ -74,7 +74,7 @@ public class lerp_cam : MonoBehaviour
     IEnumerator Transition()
     {
         CGlobals.isStaring = false;
-        t_b = true;
+        timerRunning = true;
         RCCcam.SetActive(false);
         float t = 0f;
         Vector3 startingPos = init_pos.transform.position;
