@@ -11,10 +11,10 @@ public class blink : MonoBehaviour
     {
         // Swaps textures a, b, c every 0.25 s for as long as the object lives, so one full cycle
         // takes 0.75 s.
-        StartCoroutine(WaitAndPrint(0.25f));
+        StartCoroutine(CycleTextures(0.25f));
     }
 
-    IEnumerator WaitAndPrint(float waitTime)
+    IEnumerator CycleTextures(float waitTime)
     {
         while (true)
         {
